@@ -1,0 +1,6 @@
+// Stand-in for NGUI's UILabel, which no registry serves: a MonoBehaviour that holds the text it shows.
+using UnityEngine;
+
+public class UILabel : MonoBehaviour {
+	public string text;
+}
