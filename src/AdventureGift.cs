@@ -41,10 +41,10 @@ public class AdventureGift : MonoBehaviour {
 			}
 		}
 
-		// Integer Range excludes its max, so a is 0 to 100: 50 of 101 values give dirt, 45 soul
+		// Integer Range excludes its max, so roll is 0 to 100: 50 of 101 values give dirt, 45 soul
 		// stones, 6 diamonds.
-		int  a= Random.Range (0, 101);
-		if(a >= 0 && a<50)
+		int roll = Random.Range (0, 101);
+		if(roll >= 0 && roll<50)
 		{
 			// Float Range here, so the amount lies between one and twenty taps' worth; with
 			// _tap_get_dirt 10, about 10 to 200.
@@ -68,7 +68,7 @@ public class AdventureGift : MonoBehaviour {
 			// Run after adding the dirt so the max-dirt state sees the new total.
 			GameTapDirtBtn.Instance.SetHaveMaxDirt();
 		}
-		else if(a >= 50 && a<95)
+		else if(roll >= 50 && roll<95)
 		{
 			// Exclusive max gives 100 to 300 soul stones.
 			int count =Random.Range (100, 301);
@@ -86,7 +86,7 @@ public class AdventureGift : MonoBehaviour {
 			MC2UserInfo.Instance._have_soul_stone += count;
 			MC2UserInfo.Instance.UpdateUI();
 		}
-		else if(a >= 95)
+		else if(roll >= 95)
 		{
 			// Exclusive max gives 1 to 30 diamonds.
 			int count =Random.Range (1, 31);
