@@ -21,9 +21,9 @@ public class TouchBonusGet : MonoBehaviour {
 	{
 		// Random.Range with ints excludes the max, so this yields 0..1000: 1001 outcomes. The
 		// three skill bands hold 241, 240 and 240 values, dirt 240, diamonds only 40 (about 4%).
-		int temp = Random.Range(0,1001);
+		int roll = Random.Range(0,1001);
 
-		if(temp >= 000 && temp <= 240)
+		if(roll >= 000 && roll <= 240)
 		{
 			SkillBase.Instance._skill_state[2] = 1;
 			// Clearing must come before GetlabelEffect, which parents the new label under the same
@@ -33,21 +33,21 @@ public class TouchBonusGet : MonoBehaviour {
 			GetlabelEffect();
 
 		}
-		else if(temp >= 241 && temp <= 480)
+		else if(roll >= 241 && roll <= 480)
 		{
 			SkillBase.Instance._skill_state[3] = 1;
 			DestroyObj();
 			_label_get_ment.text = SlXmlMgr.Instance.GetString("string", "KOREA", 10111);
 			GetlabelEffect();
 		}
-		else if(temp >= 481 && temp <= 720)
+		else if(roll >= 481 && roll <= 720)
 		{
 			SkillBase.Instance._skill_state[4] = 1;
 			DestroyObj();
 			_label_get_ment.text = SlXmlMgr.Instance.GetString("string", "KOREA", 10112);
 			GetlabelEffect();
 		}
-		else if(temp >= 721 && temp <= 960)
+		else if(roll >= 721 && roll <= 960)
 		{
 			MC2UserInfo.Instance._have_dirt += (MC2UserInfo.Instance._tap_get_dirt * 10);
 			// Called after adding dirt, presumably to apply the storage cap to the new total.
@@ -58,7 +58,7 @@ public class TouchBonusGet : MonoBehaviour {
 			GetlabelEffect();
 			GetDirtEffect();
 		}
-		else if(temp >= 961 && temp <= 1000)
+		else if(roll >= 961 && roll <= 1000)
 		{
 			MC2UserInfo.Instance._have_diamond += 2;
 			MC2UserInfo.Instance.UpdateUI();
@@ -83,31 +83,31 @@ public class TouchBonusGet : MonoBehaviour {
 
 	public void GetlabelEffect()
 	{
-		GameObject label_ = Instantiate(_obj_label) as GameObject;
+		GameObject label = Instantiate(_obj_label) as GameObject;
 		// Scale is saved before reparenting and restored after, since setting parent keeps world
 		// scale and would change the local scale.
-		Vector3 localscal = label_.transform.localScale;
-		label_.transform.parent = TouchBonus.Instance._obj_touch_gift_parents.transform;
-		label_.transform.localPosition = new Vector3(0,370,0);
-		label_.transform.localScale = localscal;
-		Destroy(label_,3f);
+		Vector3 scale = label.transform.localScale;
+		label.transform.parent = TouchBonus.Instance._obj_touch_gift_parents.transform;
+		label.transform.localPosition = new Vector3(0,370,0);
+		label.transform.localScale = scale;
+		Destroy(label,3f);
 	}
 	public void GetDiaEffect()
 	{
-		GameObject label_ = Instantiate(_obj_get_dia) as GameObject;
-		Vector3 localscal = label_.transform.localScale;
-		label_.transform.parent = TouchBonus.Instance._obj_touch_gift_parents.transform;
-		label_.transform.localPosition = new Vector3(0,0,0);
-		label_.transform.localScale = localscal;
-		Destroy(label_,3f);
+		GameObject eff_obj = Instantiate(_obj_get_dia) as GameObject;
+		Vector3 scale = eff_obj.transform.localScale;
+		eff_obj.transform.parent = TouchBonus.Instance._obj_touch_gift_parents.transform;
+		eff_obj.transform.localPosition = new Vector3(0,0,0);
+		eff_obj.transform.localScale = scale;
+		Destroy(eff_obj,3f);
 	}
 	public void GetDirtEffect()
 	{
-		GameObject label_ = Instantiate(_obj_get_dirt) as GameObject;
-		Vector3 localscal = label_.transform.localScale;
-		label_.transform.parent = TouchBonus.Instance._obj_touch_gift_parents.transform;
-		label_.transform.localPosition = new Vector3(0,0,0);
-		label_.transform.localScale = localscal;
-		Destroy(label_,3f);
+		GameObject eff_obj = Instantiate(_obj_get_dirt) as GameObject;
+		Vector3 scale = eff_obj.transform.localScale;
+		eff_obj.transform.parent = TouchBonus.Instance._obj_touch_gift_parents.transform;
+		eff_obj.transform.localPosition = new Vector3(0,0,0);
+		eff_obj.transform.localScale = scale;
+		Destroy(eff_obj,3f);
 	}
 }
