@@ -50,7 +50,7 @@ public class TouchBonusGet : MonoBehaviour {
 		else if(roll >= 721 && roll <= 960)
 		{
 			MC2UserInfo.Instance._have_dirt += (MC2UserInfo.Instance._tap_get_dirt * 10);
-			// Called after adding dirt, presumably to apply the storage cap to the new total.
+			// Called after adding dirt so the max-dirt marker sees the new total.
 			GameTapDirtBtn.Instance.SetHaveMaxDirt();
 			MC2UserInfo.Instance.UpdateUI();
 			DestroyObj();
